@@ -1,0 +1,13 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Unlimited mode walks levelDates in order, checking curLevelNumber against Count.
+/// </summary>
+public class BobbleLevelContainer : MonoBehaviour {
+
+    [HideInInspector]
+    public List<BobbleLevelDate> levelDates = new List<BobbleLevelDate>();
+    [HideInInspector]
+    public BobbleTextureContainer textureContainer;
+}
