@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Unlimited mode walks levelDates in order, checking curLevelNumber against Count.
+/// Unlimited mode walks levelDates in order, up to the last one.
 /// </summary>
 public class BobbleLevelContainer : MonoBehaviour {
 

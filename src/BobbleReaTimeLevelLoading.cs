@@ -123,7 +123,7 @@ public class BobbleReaTimeLevelLoading : MonoBehaviour {
     {
         if (loadRowNumber < 4)
         {
-            if (GameManger.curLevelNumber < GameManger.curLevelContainer.levelDates.Count)
+            if (GameManger.curLevelNumber < GameManger.curLevelContainer.levelDates.Count - 1)
             {
                 GameManger.curLevelNumber++;
                 levelDate = GameManger.curLevelDate;

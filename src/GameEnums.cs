@@ -31,12 +31,22 @@ public enum ItemType{
 }
 
 public enum LevelType{
-	defulLevel,goldLevel
+	DefulLevel,goldLevel
 }
 
 [System.Serializable]
 public enum ObstacleType{
 	wood,brick,tieqiang,shark,acceleratedDecline,poison,airBubble
+}
+
+[System.Serializable]
+public enum PropsType{
+	flame,bomb,colorBubble,rise,steelBall
+}
+
+[System.Serializable]
+public enum TreasureType{
+	gold,chest,star,crown
 }
 
 public enum ProductType{

@@ -701,7 +701,7 @@ public class Item : MonoBehaviour {
 			if(itemDate.itemType==ItemType.treasure){
 				//一次飞球会计算两次加分，这是因为捡到宝箱后的下坠和特效一起才算完成了GameManger.TreasureAward
 				//所以只限制显示的次数，而不是分值的多少！
-				if(itemDate.treasureType==TreasureType.defultTreasure){
+				if(itemDate.treasureType==TreasureType.gold){
 					PlayerDate.playerGold++;
 				}
 					int fontSize=35;

@@ -35,6 +35,7 @@ public class SelectLevelUI : MonoBehaviour {
 			levelUIList.Add(curLevelView);
 		}
 		levelUISView.GetComponent<UIGrid>().Reposition();
+		levelBar.value = levelBarValue;
 		loadingLevel = false;
 	}
 
