@@ -227,7 +227,11 @@ public static class Scenes
 		Clips(over, "GameOverUI_Show");
 		Fill(over);
 		over.stars = Sprites(over.levelStarUI.transform, "star", 3);
-		foreach (UISprite star in over.stars) Add<TweenScale>(star).enabled = false;
+		foreach (UISprite star in over.stars)
+		{
+			Add<TweenScale>(star).enabled = false;
+			star.gameObject.SetActive(false);
+		}
 		over.starBackgrounds = new GameObject[3];
 		for (int i = 0; i < 3; i++) over.starBackgrounds[i] = Obj<UISprite>("starBackground" + i, over.levelStarUI.transform).gameObject;
 		Under(over.gameOverDateUI, over.scoreLabel, over.scoreLabelName, over.bestScoreLabel, over.bestScoreLabelName);

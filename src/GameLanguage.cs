@@ -17,7 +17,7 @@ public class GameLanguage {
 		case Languages.SelectLevel:
 			return "Select Level";
 		case Languages.Best:
-			return "Best";
+			return "Best ";
 		case Languages.BestScore:
 			return "Best Score";
 		case Languages.LastScore:
