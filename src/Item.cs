@@ -583,6 +583,7 @@ public class Item : MonoBehaviour {
 			break;
 		case BubbleType.two_colorBubble:
 			GameManger.JudageEliminateBubble_Deful(this);
+			GameManger.Two_colorBubbleFuntion(targetTransform.GetComponent<Item>().listPos);
 			break;
 		}
 	}

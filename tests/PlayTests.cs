@@ -8,6 +8,7 @@ public class PlayTests : Game
 	{
 		Play(0);
 		Assert.Contains("label gameLevel: 1", Show());
+		Assert.Contains("label playerFlameNumberLabel: x5", Show());
 		Assert.NotNull(At(8, 6));
 		BubbleFire.curItemDate = Bubble(BubbleColor.red);
 		FireAt(new Vector3(0, 0.5f, 0));
@@ -22,6 +23,34 @@ public class PlayTests : Game
 
 public class GridTests : Game
 {
+	[Fact]
+	public void Switch_swaps_the_items_and_flame_needs_flames_left()
+	{
+		Play(0);
+		ItemDate cur = BubbleFire.curItemDate, next = BubbleFire.nextItemDate;
+		Click("switchingBubbleButton");
+		Assert.Same(next, BubbleFire.curItemDate);
+		Assert.Same(cur, BubbleFire.nextItemDate);
+		PlayerDate.playerFlameNumber = 0;
+		Click("flameButton");
+		Frames(1);
+		Assert.Contains("tip: Not enough props", Show());
+		Assert.False(BubbleFire.isFireProps);
+	}
+
+	[Fact]
+	public void Shot_at_a_wall_bounces_off_it()
+	{
+		Play(0);
+		FireAt(new Vector3(-0.5f, -0.7f, 0));
+		Item shot = null;
+		foreach (GameObject go in Player.Objects)
+			if (go.GetComponent<Item>() != null && go.GetComponent<Item>().isInitiative) shot = go.GetComponent<Item>();
+		Assert.True(shot.moveDirection.x < 0);
+		Frames(20);
+		Assert.True(shot.moveDirection.x > 0);
+	}
+
 	[Fact]
 	public void Grid_stops_at_the_end_line_and_a_missed_shot_ends_the_game()
 	{
