@@ -14,6 +14,7 @@ public abstract class Game : IDisposable
 	protected Game()
 	{
 		Console.SetOut(log);
+		Player.Reset(1);
 		PlayerPrefs.DeleteAll();
 		Launch();
 	}

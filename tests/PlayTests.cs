@@ -185,4 +185,16 @@ public class EndTests : Game
 		Assert.Equal(GameManger.gameScore, PlayerPrefs.GetInt(SaveList.unlimitedModeBestScore));
 		Go("backButton", "Start", 1);
 	}
+
+	[Fact]
+	public void Unlimited_mode_plays_on_to_the_last_level()
+	{
+		Click("unlimiteGameButon");
+		GameManger.curLevelNumber = 4;
+		Frames(100);
+		BubbleMove.inter.moveSpeed = 300;
+		Frames(120);
+		Assert.Equal(6, GameManger.curLevelNumber);
+		Assert.True(BubbleMove.overspill);
+	}
 }
