@@ -18,12 +18,10 @@ namespace UnityEngine
     public static class Input
     {
         internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-        internal static bool mouseHeld, mouseDown, mouseUp;
+        internal static bool mouseHeld, mouseUp;
         public static Vector3 mousePosition { get; internal set; }
         public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-        public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
-        public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
     }
 
     public static class Screen
@@ -38,7 +36,6 @@ namespace UnityEngine
     public static class Application
     {
         public static RuntimePlatform platform { get { return Player.platform; } }
-        public static string loadedLevelName { get { return Player.scene; } }
         // As in Unity, the load happens at the end of the frame.
         public static void LoadLevel(string name) { Player.pendingScene = name; }
     }
@@ -77,7 +74,6 @@ namespace UnityEngine
             foreach (KeyValuePair<string, string> kv in Values) lines.Add(kv.Key + "\t" + kv.Value);
             File.WriteAllLines(file, lines);
         }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue)
         {

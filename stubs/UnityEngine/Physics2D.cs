@@ -21,8 +21,7 @@ namespace UnityEngine
     public abstract class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 center;
-        internal Vector3 WorldCenter { get { return transform.TransformPoint(center); } }
+        internal Vector3 WorldCenter { get { return transform.position; } }
         // Half size in world units.
         internal abstract Vector2 Extents { get; }
         internal bool IsCircle { get { return this is CircleCollider2D; } }
@@ -49,7 +48,6 @@ namespace UnityEngine
     public class Collision2D
     {
         public Collider2D collider;
-        public GameObject gameObject { get { return collider.gameObject; } }
     }
 
     static class Physics

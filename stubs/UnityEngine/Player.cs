@@ -45,7 +45,7 @@ namespace UnityEngine
             scene = null;
             Time.time = 0;
             Input.keysDown.Clear();
-            Input.mouseHeld = Input.mouseDown = Input.mouseUp = false;
+            Input.mouseHeld = Input.mouseUp = false;
             Random.source = new System.Random(seed);
             PlayerPrefs.Reload();
         }
@@ -120,7 +120,7 @@ namespace UnityEngine
             SendAll("Update");
             SendAll("LateUpdate");
             Input.keysDown.Clear();
-            Input.mouseDown = Input.mouseUp = false;
+            Input.mouseUp = false;
             while (destroyQueue.Count > 0)
             {
                 Object o = destroyQueue[0];
@@ -158,7 +158,6 @@ namespace UnityEngine
         public static void KeyDown(KeyCode key) { Input.keysDown.Add(key); }
         public static void Mouse(bool held, Vector3 position)
         {
-            Input.mouseDown = held && !Input.mouseHeld;
             Input.mouseUp = !held && Input.mouseHeld;
             Input.mouseHeld = held;
             Input.mousePosition = position;

@@ -100,12 +100,6 @@ public class UIEventListener : MonoBehaviour
 {
 	public delegate void VoidDelegate(GameObject go);
 	public VoidDelegate onClick;
-
-	public static UIEventListener Get(GameObject go)
-	{
-		UIEventListener listener = go.GetComponent<UIEventListener>();
-		return listener != null ? listener : go.AddComponent<UIEventListener>();
-	}
 }
 
 public static class NGUITools
