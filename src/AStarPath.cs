@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// Search node; parent links back toward the start.
 /// </summary>
@@ -36,11 +38,11 @@ public class AStarPath : UnityEngine.MonoBehaviour {
     /// shot passes through; the goal may hold anything. Rows below the lower of the two ends are not
     /// searched. Returns the cells from the goal back to the start, or null with no path.
     /// </summary>
-    public static System.Collections.Generic.List<ItemListPosition> Search(ItemListPosition start, ItemListPosition goal)
+    public static List<ItemListPosition> Search(ItemListPosition start, ItemListPosition goal)
     {
         int lastRow = UnityEngine.Mathf.Max(start.vor, goal.vor);
-        System.Collections.Generic.List<PathPoint> openList = new System.Collections.Generic.List<PathPoint>();
-        System.Collections.Generic.List<ItemListPosition> closeList = new System.Collections.Generic.List<ItemListPosition>();
+        List<PathPoint> openList = new List<PathPoint>();
+        List<ItemListPosition> closeList = new List<ItemListPosition>();
         PathPoint first = PathPoint.Create(0, GameManger.BubbleRadiusDistance(start, goal));
         first.listPos = start;
         openList.Add(first);
@@ -54,7 +56,7 @@ public class AStarPath : UnityEngine.MonoBehaviour {
             }
             if (point.listPos.Same(goal))
             {
-                System.Collections.Generic.List<ItemListPosition> path = new System.Collections.Generic.List<ItemListPosition>();
+                List<ItemListPosition> path = new List<ItemListPosition>();
                 for (PathPoint p = point; p != null; p = p.parent)
                     path.Add(p.listPos);
                 return path;
