@@ -167,12 +167,11 @@ public class GameOverUI : MonoBehaviour {
 		}else{//无限模式
 			inter.gameOverDateUI.SetActive(true);
 			inter.cartoonAvatar.gameObject.SetActive(false);
+			inter.scoreLabel.text = BobbleTools.NormalizedDigital(GameManger.gameScore);
 			//判断最高记录  begin
 			if(GameManger.gameScore > PlayerDate.unlimitedModeBestScore){
 				PlayerDate.unlimitedModeBestScore = GameManger.gameScore;
 				PlayerDate.SaveUnlimitedScore();
-				// This copies scoreLabel before the label is set below, so it shows whatever the
-				// label held from earlier.
 				inter.bestScoreLabel.text = inter.scoreLabel.text;
 				inter.newRecordUI.SetActive(true);
 			}else{
@@ -180,7 +179,6 @@ public class GameOverUI : MonoBehaviour {
 				inter.newRecordUI.SetActive(false);
 			}
 			//判断最高记录  end
-			inter.scoreLabel.text = BobbleTools.NormalizedDigital(GameManger.gameScore);
 		}
 	}
 

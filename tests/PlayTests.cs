@@ -180,7 +180,9 @@ public class EndTests : Game
 		FireAt(new Vector3(0, 0.5f, 0));
 		Frames(200);
 		Assert.True(GameManger.gameOver);
-		Assert.Contains("label uiTittp: Game Over", Show());
+		string show = Show();
+		Assert.Contains("label uiTittp: Game Over", show);
+		Assert.Contains("label bestScoreLabel: " + BobbleTools.NormalizedDigital(GameManger.gameScore), show);
 		Assert.Equal(GameManger.gameScore, PlayerDate.unlimitedModeBestScore);
 		Assert.Equal(GameManger.gameScore, PlayerPrefs.GetInt(SaveList.unlimitedModeBestScore));
 		Go("backButton", "Start", 1);

@@ -44,7 +44,13 @@ public class UIPanel : MonoBehaviour
 
 public class UISlider : MonoBehaviour
 {
-	public float value;
+	float mValue;
+	// Held between 0 and 1, as NGUI's slider does.
+	public float value
+	{
+		get { return mValue; }
+		set { mValue = Mathf.Clamp01(value); }
+	}
 }
 
 public class UIButton : MonoBehaviour
