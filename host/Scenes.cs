@@ -17,6 +17,7 @@ public static class Scenes
 	public static void Register()
 	{
 		levelContainer = Player.Asset(LevelContainer);
+		Player.AddResource("BobbleLevelContainer", levelContainer);
 		hudText = Player.Asset(() => { GameObject go = new GameObject("HUDText"); go.AddComponent<HUDText>(); return go; });
 		levelUI = Player.Asset(LevelTemplate);
 		productUI = Player.Asset(() => Fill(new GameObject("ProductUI").AddComponent<ProductUI>()).gameObject);

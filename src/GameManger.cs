@@ -19,21 +19,24 @@ public class GameManger : MonoBehaviour {
     private static GameManger _inter;
     /// <summary>
     /// The first access outside a scene builds a persistent GameManger and copies the level
-    /// container into it. This relies on the levelContainer field already being set when the new
-    /// object is created.
+    /// container from the BobbleLevelContainer resource into it. The new object stays inactive
+    /// until its levelContainer is set, so that Awake finds it.
     /// </summary>
     public static GameManger inter {
         get {
             if (_inter == null) {
                 GameObject go = new GameObject();
+                go.SetActive(false);
                 go.AddComponent<GameManger>();
                 go.name = "GameManger";
                 _inter = go.GetComponent<GameManger>();
+                _inter.levelContainer = (Resources.Load("BobbleLevelContainer", typeof(GameObject)) as GameObject).GetComponent<BobbleLevelContainer>();
                 //controller
                 GameObject newLevelPrefab = Instantiate(_inter.levelContainer.gameObject) as GameObject;
                 DontDestroyOnLoad(newLevelPrefab.gameObject);
                 _inter.levelContainer = newLevelPrefab.GetComponent<BobbleLevelContainer>();
                 DontDestroyOnLoad(go); 
+                go.SetActive(true);
             }
             return _inter;
         }
@@ -156,8 +159,9 @@ public class GameManger : MonoBehaviour {
 			{
 				// On the offset grid, an odd row's upper-left neighbour shares its hor index,
 				// while an even row's upper-left neighbour is at hor-1. This matches
-				// GetAroundItemListPos.
-				if (BobbleTools.IsOddNumber(itemPos.vor))
+				// GetAroundItemListPos. At a side wall, where that slot is missing, the shot takes
+				// the other upper slot.
+				if (BobbleTools.IsOddNumber(itemPos.vor) || itemPos.hor - 1 < 0)
 				{
 					pos = new ItemListPosition(itemPos.vor - 1, itemPos.hor);
 				}
@@ -168,7 +172,7 @@ public class GameManger : MonoBehaviour {
 			}
 			else
 			{
-				if (BobbleTools.IsOddNumber(itemPos.vor))
+				if (BobbleTools.IsOddNumber(itemPos.vor) && itemPos.hor + 1 <= GameSetting.bubbleHorLastNO)
 				{
 					pos = new ItemListPosition(itemPos.vor - 1, itemPos.hor + 1);
 				}
@@ -354,9 +358,9 @@ public class GameManger : MonoBehaviour {
             for (int j = 0; j < tempPosArray.Length; j++) {
                 if (tempPosArray[j] == null || BobbleTools.ListContainsListPos(posList,tempPosArray[j]))
                     continue;
-                // A hex area of radius r is capped at 6r+1 cells. For r = 2 that is 13 cells, so
-                // the search stops there even if the real hex count would be larger.
-                bool listPosCountIsMore = posList.Count >= radius * 6 + 1;
+                // The area within radius r holds 2r+1 cells in each row an even number of rows
+                // away and 2r in the others; the search stops once all of them are found.
+                bool listPosCountIsMore = posList.Count >= (radius * 2 + 1) * (radius * 2 + 1) - (radius + 1) / 2 * 2;
                 if (!listPosCountIsMore)
                 {
                     // Cells are queued only if they lie within radius of the start cell, so the
@@ -374,7 +378,7 @@ public class GameManger : MonoBehaviour {
                     break;
                 }
             }
-            if (posList.Count >= radius * 6 + 1) {
+            if (posList.Count >= (radius * 2 + 1) * (radius * 2 + 1) - (radius + 1) / 2 * 2) {
                 break;
             }
         }
@@ -634,7 +638,7 @@ public class GameManger : MonoBehaviour {
         }
         if (item01.itemType == ItemType.bubble && item01.bubbleType == BubbleType.two_colorBubble && item02.itemType == ItemType.bubble && item02.bubbleType == BubbleType.two_colorBubble)
         {
-            if (item01.bubbleColor == item02.bubbleColor || item01.bubbleColor == item02.bubbleColor02 || item02.bubbleColor == item01.bubbleColor || item02.bubbleColor == item01.bubbleColor02)
+            if (item01.bubbleColor == item02.bubbleColor || item01.bubbleColor == item02.bubbleColor02 || item01.bubbleColor02 == item02.bubbleColor02 || item02.bubbleColor == item01.bubbleColor02)
             {
                 return true;
             }
@@ -813,11 +817,10 @@ public class GameManger : MonoBehaviour {
                 int score = 100;
                 if (itemList[i].itemDate.itemType == ItemType.treasure)
                 {
+                    // TreasureAward removes and kills the treasure itself; the rest of the cluster
+                    // still drops.
                     score = TreasureAward(itemList[i], false, delayTime);
-                    // This return skips the rest of the cluster and the UpdateLevel call, so
-                    // bubbles after a treasure in itemList are taken out of judageList but not
-                    // dropped in this pass.
-                    return;
+                    continue;
                 }
                 else
                 {
@@ -928,12 +931,12 @@ public class GameManger : MonoBehaviour {
         Item aToItem = GetItemFromListPos(itemArray[itemArray.Length-1]);
         for (int i = 0; i < itemArray.Length; i++)
         {
-            // Edge neighbours come back null, and GetItemFromListPos only logs null positions. The
-            // catch keeps one bad slot from stopping the rest.
+            // Edge neighbours come back null and get no bubble. The catch keeps one bad slot from
+            // stopping the rest.
             try
             {
                 Item item = GetItemFromListPos(itemArray[i]);
-                if (item == null)
+                if (item == null && itemArray[i] != null)
                 {
                     {
                         Item addItem = ObjectPool.AddItem(itemDate);
@@ -1011,7 +1014,12 @@ public class GameManger : MonoBehaviour {
                     List<Item> itemList = JudageEliminateBubble(itemArray[i], GetItemFromListPos(listPos));
                     if (itemList.Count >= 3)
                     {
-                        eliminateItems.AddRange(itemList);
+                        // Neighbours in one cluster find it again; each item is queued once.
+                        for (int j = 0; j < itemList.Count; j++)
+                        {
+                            if (!eliminateItems.Contains(itemList[j]))
+                                eliminateItems.Add(itemList[j]);
+                        }
                         eliminateWaitTime = Time.time;
                     }
                 }
@@ -1034,7 +1042,12 @@ public class GameManger : MonoBehaviour {
                     List<Item> itemList = JudageEliminateBubble(itemArray[i], GetItemFromListPos(listPos));
                     if (itemList.Count >= 3)
                     {
-                        eliminateItems.AddRange(itemList);
+                        // Neighbours in one cluster find it again; each item is queued once.
+                        for (int j = 0; j < itemList.Count; j++)
+                        {
+                            if (!eliminateItems.Contains(itemList[j]))
+                                eliminateItems.Add(itemList[j]);
+                        }
                         eliminateWaitTime = Time.time;
                     }
                 }

@@ -192,6 +192,7 @@ public class GameOverUI : MonoBehaviour {
 		inter.uiTittp.text = GameLanguage.GetText(Languages.gamePuash);
 		inter.ShowStar(0);//隐藏星星
 		inter.RemoveGameOverButtonEvent();
+		inter.RemoveGamePuashButtonEvent();
 		inter.AddGamePuashButtonEvent();
 	}
 

@@ -264,9 +264,8 @@ public class Item : MonoBehaviour {
 			// Two-stage smoothing: toPos chases myPos, and the transform chases toPos.
 			toPos+=(myPos-toPos)*Time.deltaTime*moveToPosSpeed;
 			myTransform.localPosition+=(toPos-myTransform.localPosition)*moveToPosSpeed*Time.deltaTime;
-			// float.MinValue is negative, so this snap never fires and the easing only gets ever
-			// closer.
-			if((myPos-myTransform.localPosition).magnitude<float.MinValue){
+			// Once the item is exactly in place, the easing stops.
+			if((myPos-myTransform.localPosition).magnitude<float.Epsilon){
 				toPos=myPos;
 				myTransform.localPosition=myPos;
 			}
@@ -591,7 +590,7 @@ public class Item : MonoBehaviour {
 	void PassiveObstacle(ItemDate date){
 		switch (date.obstacleType) {
 		case ObstacleType.airBubble:
-			targetTransform.GetComponent<Item>().ToDeath();
+			targetTransform.GetComponent<Item>().ToDeath(0);
 			GameManger.AddScore(100,targetTransform);
 			break;
 		case ObstacleType.acceleratedDecline:
@@ -725,7 +724,7 @@ public class Item : MonoBehaviour {
 			GameManger.TreasureAward(targetTransform.GetComponent<Item>());
 		}else{
 			GameManger.AddScore(100,targetTransform);
-			targetTransform.GetComponent<Item>().ToDeath();
+			targetTransform.GetComponent<Item>().ToDeath(0);
 		}
 	}
 	

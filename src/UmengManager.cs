@@ -11,16 +11,16 @@ public class UmengManager : MonoBehaviour {
 
 
 	/// <summary>
-	/// isPause starts true, so the first callback pauses. Calls then alternate between pause and
-	/// resume.
+	/// The engine passes the state: true when the app goes to the background, false when it comes
+	/// back, and false once at startup.
 	/// </summary>
-	void OnApplicationPause() {
+	void OnApplicationPause(bool pauseStatus) {
+		isPause = pauseStatus;
 		if(isPause){
 			Analytics.onPause();
 		}else{
 			Umeng.Analytics.onResume(Analytics.AppKey, Analytics.ChannelId);
 		}
-		isPause = !isPause;
 	}
 	
 	void OnApplicationQuit () {

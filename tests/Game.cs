@@ -75,6 +75,15 @@ public abstract class Game : IDisposable
 		return GameManger.GetItemFromListPos(new ItemListPosition(vor, hor));
 	}
 
+	protected static Item Place(int vor, int hor, ItemDate date)
+	{
+		Item item = ObjectPool.AddItem(date);
+		item.listPos = new ItemListPosition(vor, hor);
+		GameManger.AddItemToList(item);
+		item.SetPostion(GameManger.GetListVector3Pos(item.listPos));
+		return item;
+	}
+
 	protected static ItemDate Bubble(BubbleColor color)
 	{
 		return BobbleTools.GetBubbleDate(BubbleType.defulBubble, color);

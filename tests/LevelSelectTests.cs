@@ -7,6 +7,7 @@ public class LevelSelectTests : Game
 	public void Levels_show_open_locked_and_gold_and_a_locked_one_says_so()
 	{
 		Go("startButton", "Level");
+		Assert.Equal("Level1", GameManger.curLevelDate.levelKey);
 		string show = Show();
 		Assert.Contains("label levelNumberLabel: [ffffff]Level [ffd801]1", show);
 		Assert.Contains("sprite levelBackground: DefulLevelLockIcon", show);

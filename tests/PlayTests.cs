@@ -49,6 +49,11 @@ public class GridTests : Game
 		Assert.True(shot.moveDirection.x < 0);
 		Frames(20);
 		Assert.True(shot.moveDirection.x > 0);
+
+		// A shot from above at a bubble by a side wall takes the free slot above it.
+		Vector3 left = Place(8, 0, Bubble(BubbleColor.red)).myPos, right = Place(7, 9, Bubble(BubbleColor.red)).myPos;
+		Assert.True(GameManger.GetAddToListPos(left + new Vector3(-20, 50, 0), left, new ItemListPosition(8, 0)).Same(new ItemListPosition(7, 0)));
+		Assert.True(GameManger.GetAddToListPos(right + new Vector3(20, 50, 0), right, new ItemListPosition(7, 9)).Same(new ItemListPosition(6, 9)));
 	}
 
 	[Fact]
@@ -162,6 +167,20 @@ public class EndTests : Game
 		Assert.False(GameManger.gamePuash);
 		Click("backButton");
 		Go("backButton", "Level", 1);
+
+		// After two pauses, next on the level pass panel only opens the next level.
+		Go("LevelUI", "Game");
+		for (int i = 0; i < 2; i++)
+		{
+			Click("backButton");
+			Click("nextButton");
+		}
+		SteelBallAtCrown(4);
+		Frames(200);
+		Click("nextButton");
+		Assert.Contains("sprite star0: Star", Show());
+		Frames(100);
+		Assert.Equal(1, GameManger.curLevelNumber);
 	}
 
 	[Fact]

@@ -5,15 +5,6 @@ using Xunit;
 // What a straight shot does to an item put in its way under the first level's grid, at (8, 5).
 public class RuleTests : Game
 {
-	static Item Place(int vor, int hor, ItemDate date)
-	{
-		Item item = ObjectPool.AddItem(date);
-		item.listPos = new ItemListPosition(vor, hor);
-		GameManger.AddItemToList(item);
-		item.SetPostion(GameManger.GetListVector3Pos(item.listPos));
-		return item;
-	}
-
 	void Shoot(ItemDate inTheWay, ItemDate shot, int frames)
 	{
 		Launch();
@@ -45,6 +36,37 @@ public class RuleTests : Game
 		Shoot(two, Bubble(BubbleColor.red), 40);
 		Assert.Null(At(8, 5));
 		Assert.Null(At(7, 4));
+
+		// Two-colour bubbles that share only their second colour match.
+		Launch();
+		Play(0);
+		Place(8, 5, Two(BubbleColor.navy, BubbleColor.purple));
+		Place(9, 5, Two(BubbleColor.orange, BubbleColor.purple));
+		BubbleFire.curItemDate = Two(BubbleColor.green, BubbleColor.purple);
+		FireAt(new Vector3(0, 0.5f, 0));
+		Frames(40);
+		Assert.Null(At(8, 5));
+		Assert.Null(At(9, 5));
+
+		// An expand bubble at the wall puts no bubble outside the grid.
+		Launch();
+		Play(0);
+		Place(7, 0, BobbleTools.GetBubbleDate(BubbleType.expandBubble, BubbleColor.green));
+		BubbleFire.curItemDate = Bubble(BubbleColor.red);
+		FireAt(At(7, 0).transform.position);
+		for (int i = 0; i < 30; i++)
+		{
+			Frames(1);
+			Assert.DoesNotContain(Player.Objects, go => go.GetComponent<Item>() != null && go.GetComponent<Item>().listPos == null);
+		}
+		Assert.Equal("g", Scenes.Code(At(8, 0).itemDate));
+	}
+
+	static ItemDate Two(BubbleColor color, BubbleColor color02)
+	{
+		ItemDate date = BobbleTools.GetBubbleDate(BubbleType.two_colorBubble, color);
+		date.bubbleColor02 = color02;
+		return date;
 	}
 
 	[Fact]
@@ -52,7 +74,13 @@ public class RuleTests : Game
 	{
 		Shoot(Obstacle(ObstacleType.airBubble), Bubble(BubbleColor.green), 30);
 		Assert.Equal("g", Scenes.Code(At(8, 5).itemDate));
-		Assert.Equal(200, GameManger.gameScore);
+		Assert.Equal(100, GameManger.gameScore);
+
+		// A steel ball through an air bubble scores it once too.
+		Shoot(Obstacle(ObstacleType.airBubble), Props(PropsType.steelBall), 0);
+		for (int i = 0; i < 60 && At(8, 5) != null; i++) Frames(1);
+		Frames(1);
+		Assert.Equal(100, GameManger.gameScore);
 
 		Shoot(Obstacle(ObstacleType.poison), Bubble(BubbleColor.green), 20);
 		Assert.True(GameManger.gameOver);
@@ -128,6 +156,16 @@ public class RuleTests : Game
 		Assert.Null(At(8, 5));
 		Assert.NotNull(At(6, 4));
 
+		// The blast reaches every cell two rings away, (7, 6) among them.
+		Launch();
+		Play(0);
+		Place(7, 6, Bubble(BubbleColor.green));
+		Place(8, 5, Bubble(BubbleColor.red));
+		BubbleFire.curItemDate = Props(PropsType.bomb);
+		FireAt(new Vector3(0, 0.5f, 0));
+		Frames(40);
+		Assert.Null(At(7, 6));
+
 		Launch();
 		Play(0);
 		BubbleFire.curItemDate = Props(PropsType.colorBubble);
@@ -149,5 +187,30 @@ public class RuleTests : Game
 		Frames(40);
 		Assert.Contains("hud: Oh well", Show());
 		Assert.Null(At(9, 2));
+
+		// A colour prop that touches one cluster twice counts its six items once: no combo text.
+		Launch();
+		Play(0);
+		foreach (int[] p in new[] { new[] { 8, 5 }, new[] { 9, 5 }, new[] { 10, 6 } })
+			Place(p[0], p[1], Bubble(BubbleColor.red));
+		BubbleFire.curItemDate = Props(PropsType.colorBubble);
+		FireAt(new Vector3(0, 0.5f, 0));
+		Frames(40);
+		Assert.Null(At(10, 6));
+		Assert.DoesNotContain("hud: Great", Show());
+
+		// A chest second in a falling cluster of 13: all of it falls, with one combo text.
+		Launch();
+		Play(0);
+		Place(9, 6, new ItemDate { itemType = ItemType.treasure, treasureType = TreasureType.chest });
+		for (int vor = 9; vor <= 11; vor++)
+			for (int hor = vor == 9 ? 7 : 6; hor <= 9; hor++)
+				Place(vor, hor, Bubble(BubbleColor.green));
+		BubbleFire.curItemDate = Bubble(BubbleColor.red);
+		FireAt(new Vector3(0, 0.5f, 0));
+		Frames(40);
+		Assert.Null(At(11, 9));
+		Assert.Contains("hud: Great", Show());
+		Assert.DoesNotContain("hud: Oh well", Show());
 	}
 }
