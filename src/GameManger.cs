@@ -350,6 +350,9 @@ public class GameManger : MonoBehaviour {
             itemList.Add(GetItemFromListPos(listPos));
         }
 
+        // The area within radius r holds 2r+1 cells in each row an even number of rows away and
+        // 2r in the others; the search stops once all of them are found.
+        int areaCount = (radius * 2 + 1) * (radius * 2 + 1) - (radius + 1) / 2 * 2;
         List<ItemListPosition> posList = new List<ItemListPosition>();
         posList.Add(listPos);
         for (int i = 0; i < posList.Count; i++) {
@@ -358,9 +361,7 @@ public class GameManger : MonoBehaviour {
             for (int j = 0; j < tempPosArray.Length; j++) {
                 if (tempPosArray[j] == null || BobbleTools.ListContainsListPos(posList,tempPosArray[j]))
                     continue;
-                // The area within radius r holds 2r+1 cells in each row an even number of rows
-                // away and 2r in the others; the search stops once all of them are found.
-                bool listPosCountIsMore = posList.Count >= (radius * 2 + 1) * (radius * 2 + 1) - (radius + 1) / 2 * 2;
+                bool listPosCountIsMore = posList.Count >= areaCount;
                 if (!listPosCountIsMore)
                 {
                     // Cells are queued only if they lie within radius of the start cell, so the
@@ -378,7 +379,7 @@ public class GameManger : MonoBehaviour {
                     break;
                 }
             }
-            if (posList.Count >= (radius * 2 + 1) * (radius * 2 + 1) - (radius + 1) / 2 * 2) {
+            if (posList.Count >= areaCount) {
                 break;
             }
         }
