@@ -33,7 +33,7 @@ public class GameManger : MonoBehaviour {
                 _inter.levelContainer = (Resources.Load("BobbleLevelContainer", typeof(GameObject)) as GameObject).GetComponent<BobbleLevelContainer>();
                 //controller
                 GameObject newLevelPrefab = Instantiate(_inter.levelContainer.gameObject) as GameObject;
-                DontDestroyOnLoad(newLevelPrefab.gameObject);
+                DontDestroyOnLoad(newLevelPrefab);
                 _inter.levelContainer = newLevelPrefab.GetComponent<BobbleLevelContainer>();
                 DontDestroyOnLoad(go); 
                 go.SetActive(true);
@@ -525,10 +525,10 @@ public class GameManger : MonoBehaviour {
         // position counts as distance 1.
         int hor1 = BobbleTools.IsOddNumber(pos1.vor) ? pos1.hor * 2 + 1 : pos1.hor * 2;
         int hor2 = BobbleTools.IsOddNumber(pos2.vor) ? pos2.hor * 2 + 1 : pos2.hor * 2;
-        int horD = hor1 - hor2 == 0 ? 0 : Mathf.Abs(hor1 - hor2);
-        int vorD = pos1.vor*2 - pos2.vor*2 == 0 ? 0 : Mathf.Abs(pos1.vor*2 - pos2.vor*2);
-        int num = Mathf.Max(horD, vorD);
-        return Mathf.CeilToInt((num * 1.0f) / 2.0f);
+        int horD = Mathf.Abs(hor1 - hor2);
+        int vorD = Mathf.Abs(pos1.vor*2 - pos2.vor*2);
+        int maxD = Mathf.Max(horD, vorD);
+        return Mathf.CeilToInt(maxD / 2.0f);
     }
 
     //判断添加泡泡后，是否需要消除
@@ -549,8 +549,7 @@ public class GameManger : MonoBehaviour {
 			{
 				if (BobbleTools.IsAirBubble(itemArray[i].itemDate))
 				{
-					int score = 100;
-					itemArray[i].ToDeath(score);
+					itemArray[i].ToDeath(100);
 				}
 				if (itemArray[i].itemDate.itemType == ItemType.treasure)
 				{
@@ -693,10 +692,8 @@ public class GameManger : MonoBehaviour {
             ShowHUD(GameLanguage.GetText(Languages.perfect), eliminateItems[0].transform, font);
         }
         AudionManger.inter.Play("BubbleEliminate");
-        ItemListPosition bottomListPos = eliminateItems[0].listPos;
         for (int i = 0; i < eliminateItems.Count; i++) {
             if (eliminateItems[i] != null) {
-                ItemListPosition testListPos = eliminateItems[i].listPos;
                 int radiusCount = BubbleRadiusDistance(curJudageListPos, eliminateItems[i].listPos);
                 if (radiusCount <= 0)
                 {
@@ -705,7 +702,7 @@ public class GameManger : MonoBehaviour {
                 }
                 // Each ring away from the landing cell adds 0.1 s delay and 100 points. Ring 1
                 // gives no delay and 100 points; ring 3 gives 0.2 s and 300 points.
-                float delayTime = (radiusCount - 1) * 1.0f / 10f;
+                float delayTime = (radiusCount - 1) / 10f;
                 eliminateItems[i].ToDeath(delayTime, 100*radiusCount);
             }
         }
@@ -814,7 +811,7 @@ public class GameManger : MonoBehaviour {
                 }
                 // Falling bubbles wait radius/10 s. This is one step later than matched bubbles,
                 // so drops follow the pop.
-                float delayTime = radiusCount * 1.0f / 10f;
+                float delayTime = radiusCount / 10f;
                 int score = 100;
                 if (itemList[i].itemDate.itemType == ItemType.treasure)
                 {
@@ -844,8 +841,7 @@ public class GameManger : MonoBehaviour {
     {
         if (GetItemFromListPos(point) != null)
         {
-            List<Item> itemArray = new List<Item>();
-            itemArray = GetRadiusAroundItems(point, 5);
+            List<Item> itemArray = GetRadiusAroundItems(point, 5);
             for (int i = 0; i < itemArray.Count; i++)
             {
                 if (itemArray[i] != null)
@@ -939,15 +935,13 @@ public class GameManger : MonoBehaviour {
                 Item item = GetItemFromListPos(itemArray[i]);
                 if (item == null && itemArray[i] != null)
                 {
-                    {
-                        Item addItem = ObjectPool.AddItem(itemDate);
-                        addItem.listPos = itemArray[i];
-                        addItem.transform.localScale = Vector3.one;
-                        addItem.myPos = GetListVector3Pos(addItem.listPos);
-                        addItem.toPos = aToItem.myPos;
-                        addItem.transform.localPosition = addItem.toPos;
-                        AddItemToList(addItem);
-                    }
+                    Item addItem = ObjectPool.AddItem(itemDate);
+                    addItem.listPos = itemArray[i];
+                    addItem.transform.localScale = Vector3.one;
+                    addItem.myPos = GetListVector3Pos(addItem.listPos);
+                    addItem.toPos = aToItem.myPos;
+                    addItem.transform.localPosition = addItem.toPos;
+                    AddItemToList(addItem);
                 }
                 else{
                     if (i == itemArray.Length-1)
@@ -974,9 +968,7 @@ public class GameManger : MonoBehaviour {
         AudionManger.inter.Play("BombEliminate");
         Vector3 pos = GetListPosToWoldPos(listPos);
         ObjectPool.AddParticle("BombProps",pos);
-        List<Item> itemArray = new List<Item>();
-        itemArray = GetRadiusAroundItems(listPos, 2);
-        Item toDeathItem = null;
+        List<Item> itemArray = GetRadiusAroundItems(listPos, 2);
         for (int i = 0; i < itemArray.Count; i++)
         {
             if (BobbleTools.IsBombToDeathItem(itemArray[i].itemDate))
@@ -1220,10 +1212,10 @@ public class GameManger : MonoBehaviour {
             for (int j = 0; j < GameSetting.bubbleHorQuantity; j++)
             {
                 ItemListPosition tempPos = new ItemListPosition(i, j);
-                int radiusCount = BubbleRadiusDistance(crown, tempPos); ;
+                int radiusCount = BubbleRadiusDistance(crown, tempPos);
                 if (GetItemFromListPos(tempPos) != null)
                 {
-                    GetItemFromListPos(tempPos).ToDeath(radiusCount * 1.0f / 5, radiusCount* 100);
+                    GetItemFromListPos(tempPos).ToDeath(radiusCount / 5f, radiusCount* 100);
                     RemoveItemInList(tempPos);
                 }
             }
