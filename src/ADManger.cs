@@ -70,14 +70,12 @@ public class ADManger : MonoBehaviour {
 
     public void Init()
     {
-        string n2 = "YOUR_TEST_DEVICE_ID";
-
         //Init the api with your banner and interstitial codes (you can find banner or interstitial code in 
         // your Google dashboard
         GoogleMobileAd.Init(androidBanner, iosBanner);
         GoogleMobileAd.SetInterstisialsUnitID(androidInterstitial, iosInterstitial);
         //Add some test device
-        GoogleMobileAd.AddTestDevice(n2);
+        GoogleMobileAd.AddTestDevice("YOUR_TEST_DEVICE_ID");
         //Listen to some events
         GoogleMobileAd.controller.addEventListener("on_interstitial_ad_loaded", new EventHandlerFunction(this.OnInterstisialsLoaded));
         GoogleMobileAd.controller.addEventListener("on_interstitial_ad_opened", new EventHandlerFunction(this.OnInterstisialsOpen));
@@ -108,10 +106,7 @@ public class ADManger : MonoBehaviour {
     public static string getAdmobBannerId
     {
         get {
-            string havyForarmad = string.Empty;
-            havyForarmad = androidBanner;
-
-            return havyForarmad;
+            return androidBanner;
         }
     }
 

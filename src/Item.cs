@@ -227,7 +227,7 @@ public class Item : MonoBehaviour {
 			MoveToPos();
 			//镜头切换播放显示效果
 			if(myTexture.color!=Color.white){
-				myTexture.color=Color.Lerp(myTexture.color,new Color(1,1,1,1),UnityEngine.Time.deltaTime*2);
+				myTexture.color=Color.Lerp(myTexture.color,new Color(1,1,1,1),Time.deltaTime*2);
 				if(myTexture.color.a>0.95f){
 					myTexture.color=Color.white;
 				}
@@ -243,8 +243,8 @@ public class Item : MonoBehaviour {
 				if(myTransform.position.y<GameSetting.overspillHideHeight){
 					// Alpha runs from 1 at spawn down to 0.2 at 20 seconds; the item is removed at
 					// that point with 5 seconds still left.
-					myTexture.color=new Color(myTexture.color.r,myTexture.color.g,myTexture.color.b,(25-UnityEngine.Time.time+time)*0.04f);
-					if(25-UnityEngine.Time.time+time<=5){
+					myTexture.color=new Color(myTexture.color.r,myTexture.color.g,myTexture.color.b,(25-Time.time+time)*0.04f);
+					if(25-Time.time+time<=5){
 						AddDeathParticle();
 						GameManger.RemoveItemInList(listPos);
 						GameManger.ProcessVacantBubble(GameManger.getAllItems);
@@ -704,9 +704,8 @@ public class Item : MonoBehaviour {
 				if(itemDate.treasureType==TreasureType.gold){
 					PlayerDate.playerGold++;
 				}
-					int fontSize=35;
 					FontSetting fontSetting=new FontSetting();
-					fontSetting.fontSize=fontSize;
+					fontSetting.fontSize=35;
 					fontSetting.fontColor=Color.yellow;
 					fontSetting.fontEffect=UILabel.Effect.Shadow;
 					GameManger.AddScore(score,transform,fontSetting);
@@ -734,7 +733,7 @@ public class Item : MonoBehaviour {
 	void AddDeathParticle(){
 		if (BobbleTools.IsAirBubble(itemDate)) {
 			AudionManger.inter.Play("GORE Splat Hit Bubbles (mono)");
-			ParticleSystem death= ObjectPool.AddParticle("AirBubbleBomb",myTransform.position);
+			ObjectPool.AddParticle("AirBubbleBomb",myTransform.position);
 		} else {
 			AudionManger.inter.Play("GuoDong_Luo");
 			ParticleSystem death= ObjectPool.AddParticle("BubbleBomb",myTransform.position);
