@@ -12,12 +12,12 @@ public class InitGame : MonoBehaviour {
 			AndroidJavaClass logEx = new AndroidJavaClass ("com.veldalio.crosspromotion.LogEx");
 			activity.Call ("runOnUiThread", new AndroidJavaRunnable (delegate {
 				logEx.CallStatic ("setDebug", false);
-				AndroidJavaClass test = new AndroidJavaClass ("com.veldalio.crosspromotion.ZYCrossPromotion");
-				test.CallStatic ("setCurrentContext", activity);
-				test.CallStatic ("setDefaultBannerAdId", ADManger.getAdmobBannerId);
-				test.CallStatic ("init");
-				test.CallStatic ("requestExitCP");
-				test.CallStatic ("requestNewPopWindow");
+				AndroidJavaClass crossPromotion = new AndroidJavaClass ("com.veldalio.crosspromotion.ZYCrossPromotion");
+				crossPromotion.CallStatic ("setCurrentContext", activity);
+				crossPromotion.CallStatic ("setDefaultBannerAdId", ADManger.getAdmobBannerId);
+				crossPromotion.CallStatic ("init");
+				crossPromotion.CallStatic ("requestExitCP");
+				crossPromotion.CallStatic ("requestNewPopWindow");
 			}));
 		}
 

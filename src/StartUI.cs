@@ -27,16 +27,16 @@ public class StartUI : MonoBehaviour {
 		// activity's UI thread.
 		if (Input.GetKeyDown (KeyCode.Escape) && Application.platform == RuntimePlatform.Android)
 		{
-			AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer"); 
-			AndroidJavaObject jo = up.GetStatic<AndroidJavaObject>("currentActivity");
-			AndroidJavaClass cp = new AndroidJavaClass("com.veldalio.crosspromotion.ZYCrossPromotion"); 
-			jo.Call("runOnUiThread", new AndroidJavaRunnable(() => {
+			AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer"); 
+			AndroidJavaObject activity = player.GetStatic<AndroidJavaObject>("currentActivity");
+			AndroidJavaClass crossPromotion = new AndroidJavaClass("com.veldalio.crosspromotion.ZYCrossPromotion"); 
+			activity.Call("runOnUiThread", new AndroidJavaRunnable(() => {
 				// If onBackPressed returns true, nothing more happens; otherwise the exit screen
 				// is shown.
-				if(cp.CallStatic<bool>("onBackPressed")){
+				if(crossPromotion.CallStatic<bool>("onBackPressed")){
 					return;
 				}else{
-					cp.CallStatic("showExitCP");  
+					crossPromotion.CallStatic("showExitCP");  
 				} 
 			}));
 		}
