@@ -26,12 +26,11 @@ public static class Scenes
 		Player.AddResource("Item", Player.Asset(ItemPrefab));
 		foreach (string particle in new[] { "BombProps", "CrownBomb", "FlameTailing", "AirBubbleBomb", "BubbleBomb", "GoldTailing" })
 		{
-			string name = particle;
-			Player.AddResource("Particle/" + name, Player.Asset(() =>
+			Player.AddResource("Particle/" + particle, Player.Asset(() =>
 			{
-				GameObject go = new GameObject(name);
+				GameObject go = new GameObject(particle);
 				go.AddComponent<ParticleSystem>();
-				if (name == "GoldTailing") go.AddComponent<MoveToTarget>();
+				if (particle == "GoldTailing") go.AddComponent<MoveToTarget>();
 				return go;
 			}));
 		}

@@ -8,9 +8,9 @@ using System.Collections.Generic;
 public class ItemListPosition{
 	public int vor;
 	public int hor;
-	public ItemListPosition(int x,int y){
-		vor=x;
-		hor=y;
+	public ItemListPosition(int _vor,int _hor){
+		vor=_vor;
+		hor=_hor;
 	}
 	public static ItemListPosition zero{
 		get{ return new ItemListPosition (0, 0);}
