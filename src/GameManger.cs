@@ -549,7 +549,7 @@ public class GameManger : MonoBehaviour {
 			{
 				if (BobbleTools.IsAirBubble(itemArray[i].itemDate))
 				{
-					itemArray[i].ToDeath(100);
+					itemArray[i].ToDeath(GameSetting.defulItemScore);
 				}
 				if (itemArray[i].itemDate.itemType == ItemType.treasure)
 				{
@@ -703,7 +703,7 @@ public class GameManger : MonoBehaviour {
                 // Each ring away from the landing cell adds 0.1 s delay and 100 points. Ring 1
                 // gives no delay and 100 points; ring 3 gives 0.2 s and 300 points.
                 float delayTime = (radiusCount - 1) / 10f;
-                eliminateItems[i].ToDeath(delayTime, 100*radiusCount);
+                eliminateItems[i].ToDeath(delayTime, GameSetting.defulItemScore*radiusCount);
             }
         }
         curLevelDate.UpdateLevel();
@@ -812,7 +812,7 @@ public class GameManger : MonoBehaviour {
                 // Falling bubbles wait radius/10 s. This is one step later than matched bubbles,
                 // so drops follow the pop.
                 float delayTime = radiusCount / 10f;
-                int score = 100;
+                int score = GameSetting.defulItemScore;
                 if (itemList[i].itemDate.itemType == ItemType.treasure)
                 {
                     // TreasureAward removes and kills the treasure itself; the rest of the cluster
@@ -822,7 +822,7 @@ public class GameManger : MonoBehaviour {
                 }
                 else
                 {
-                   score = 100*radiusCount;
+                   score = GameSetting.defulItemScore*radiusCount;
                 }
                 itemList[i].ToDeath(true, delayTime, score);
             }
@@ -984,7 +984,7 @@ public class GameManger : MonoBehaviour {
                     // The slot is cleared before ToDeath, so the later drop pass sees the hole at
                     // once.
                     RemoveItemInList(itemArray[i].listPos);
-                    itemArray[i].ToDeath(100 * radiusCount);
+                    itemArray[i].ToDeath(GameSetting.defulItemScore * radiusCount);
                 }
             }
         }
@@ -1215,7 +1215,7 @@ public class GameManger : MonoBehaviour {
                 int radiusCount = BubbleRadiusDistance(crown, tempPos);
                 if (GetItemFromListPos(tempPos) != null)
                 {
-                    GetItemFromListPos(tempPos).ToDeath(radiusCount / 5f, radiusCount* 100);
+                    GetItemFromListPos(tempPos).ToDeath(radiusCount / 5f, radiusCount* GameSetting.defulItemScore);
                     RemoveItemInList(tempPos);
                 }
             }

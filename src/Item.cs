@@ -41,7 +41,7 @@ public class Item : MonoBehaviour {
 	public bool isInitiative;
 	private bool isDeath;
 	private bool isDrop;
-	private int addScore=100;
+	private int addScore=GameSetting.defulItemScore;
 	private float moveSpeed=3;
 	public ItemListPosition listPos;		//item的存储位置
 	public Vector3 myPos;
@@ -354,7 +354,7 @@ public class Item : MonoBehaviour {
 	/// </summary>
 	/// <param name="drop">If set to <c>true</c> drop.</param>
 	public void ToDeath(bool drop,float toDeathTime){
-		ToDeath (drop,toDeathTime,100);
+		ToDeath (drop,toDeathTime,GameSetting.defulItemScore);
 	}
 	/// <summary>
 	/// 令此Item死亡
@@ -591,7 +591,7 @@ public class Item : MonoBehaviour {
 		switch (date.obstacleType) {
 		case ObstacleType.airBubble:
 			targetTransform.GetComponent<Item>().ToDeath(0);
-			GameManger.AddScore(100,targetTransform);
+			GameManger.AddScore(GameSetting.defulItemScore,targetTransform);
 			break;
 		case ObstacleType.acceleratedDecline:
 			Item acceleratedDeclinItem=targetTransform.GetComponent<Item>();
@@ -722,7 +722,7 @@ public class Item : MonoBehaviour {
 		if (targetDate.itemType == ItemType.treasure) {
 			GameManger.TreasureAward(targetTransform.GetComponent<Item>());
 		}else{
-			GameManger.AddScore(100,targetTransform);
+			GameManger.AddScore(GameSetting.defulItemScore,targetTransform);
 			targetTransform.GetComponent<Item>().ToDeath(0);
 		}
 	}
