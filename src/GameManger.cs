@@ -812,12 +812,12 @@ public class GameManger : MonoBehaviour {
                 // Falling bubbles wait radius/10 s. This is one step later than matched bubbles,
                 // so drops follow the pop.
                 float delayTime = radiusCount / 10f;
-                int score = GameSetting.defulItemScore;
+                int score;
                 if (itemList[i].itemDate.itemType == ItemType.treasure)
                 {
                     // TreasureAward removes and kills the treasure itself; the rest of the cluster
                     // still drops.
-                    score = TreasureAward(itemList[i], false, delayTime);
+                    TreasureAward(itemList[i], false, delayTime);
                     continue;
                 }
                 else
